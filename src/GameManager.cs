@@ -42,6 +42,10 @@ public class GameManager : MonoBehaviour
         listAlly = new List<GameObject>();
         listEnemyFly = new List<GameObject>();
         listAllyFly = new List<GameObject>();
+        // The turret counts are static, so each battle starts them again; the turrets' Start counts
+        // them after this.
+        Turret.totalTurret = 0;
+        TurretAlly.totalTurret = 0;
         mainCam = Camera.main.gameObject;
         // Native resolution divided by 120, e.g. a width of 960 gives 8.
         ScreenW = mainCam.GetComponent<tk2dCamera>().nativeResolutionWidth / 120;
@@ -231,10 +235,6 @@ public class GameManager : MonoBehaviour
                     ret.Add(listAllyFly[i]);
                 }
             }
-        }
-        if (Vector3.Distance(PlayerController.instance.transform.position, pos) < range)
-        {
-            ret.Add(PlayerController.instance.gameObject); ;
         }
         return ret;
     }
