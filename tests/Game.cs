@@ -1,3 +1,5 @@
+using System.Globalization;
+using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
@@ -19,10 +21,36 @@ public static class Game
 		Engine.RunFrame(Host.Frame);
 	}
 
+	/// <summary>Opens level 1 from the menu.</summary>
+	public static GameManager Battle(int seed = 1)
+	{
+		Load("Menu", seed);
+		Do("click level1");
+		return GameManager.instance;
+	}
+
 	public static string Do(params string[] lines)
 	{
 		string output = null;
 		foreach (string line in lines) output = Host.Run(line);
 		return output;
+	}
+
+	public static string Wait(float seconds)
+	{
+		return Host.Run("wait " + seconds.ToString(CultureInfo.InvariantCulture));
+	}
+
+	/// <summary>Brings a unit out of the "Enemy" pool as the waves and the ally buttons do.</summary>
+	public static T Spawn<T>(float x, float y = -1) where T : CharacterData
+	{
+		T unit = PoolManager.Pools["Enemy"].Spawn(typeof(T).Name, new Vector3(x, y, 0), Quaternion.identity).GetComponent<T>();
+		unit.Init();
+		return unit;
+	}
+
+	public static T[] All<T>() where T : Component
+	{
+		return Object.FindObjectsOfType<T>();
 	}
 }

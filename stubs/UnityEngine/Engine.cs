@@ -81,8 +81,7 @@ namespace UnityEngine
 		static void Load(string name)
 		{
 			pendingScene = null;
-			foreach (GameObject go in objects) go.destroyed = true;
-			objects.Clear();
+			foreach (GameObject go in objects.ToArray()) Destroy(go);
 			invokes.Clear();
 			coroutines.Clear();
 			Physics2D.contacts.Clear();
@@ -151,6 +150,7 @@ namespace UnityEngine
 			go.destroyed = true;
 			foreach (Component c in go.components) c.destroyed = true;
 			objects.Remove(go);
+			coroutines.RemoveAll(co => co.owner.gameObject == go);
 			foreach (Transform child in go.transform.children.ToArray()) Destroy(child.gameObject);
 			go.transform.SetParentRaw(null);
 		}
