@@ -56,8 +56,16 @@ public static class Host
 		UIToggle tab = UnityEngine.Object.FindObjectsOfType<UIToggle>().FirstOrDefault(t => t.gameObject.name == name);
 		Collider collider = button != null ? button.GetComponent<Collider>() : tab != null ? tab.GetComponent<Collider>() : null;
 		if (collider == null || !collider.enabled) return "error: no button '" + name + "' to click";
-		if (button != null) button.onClick();
-		else tab.value = true;
+		// As in the engine, a script's exception is printed and the game goes on.
+		try
+		{
+			if (button != null) button.onClick();
+			else tab.value = true;
+		}
+		catch (Exception e)
+		{
+			Console.Error.WriteLine(e);
+		}
 		Engine.RunFrame(Frame);
 		return null;
 	}

@@ -31,10 +31,10 @@ public class BattleTests
 	public void EnemiesStopToAttackWhatIsAheadInRange()
 	{
 		Game.Battle();
-		EnemySoldier1 enemy = Game.Spawn<EnemySoldier1>(3);
+		EnemySoldier1 enemy = Game.Spawn<EnemySoldier1>(2);
 		Game.Wait(1);
 		Assert.Equal(EnemySoldier.STATE.ATTACK, enemy.State);
-		Assert.InRange(enemy.transform.position.x, 2.9f, 3);
+		Assert.InRange(enemy.transform.position.x, 1.9f, 2);
 		Assert.True(PlayerController.instance.Health < 400);
 	}
 
@@ -43,8 +43,8 @@ public class BattleTests
 	{
 		GameManager m = Game.Battle();
 		Assert.True(m.guide.activeSelf);
-		Assert.Equal(Color.white, m.listAllyBt[10].icon.color);
-		Assert.Equal(Color.black, m.listAllyBt[11].icon.color);
+		Assert.Equal(Color.white, m.listAllyBt[12].icon.color);
+		Assert.Equal(Color.black, m.listAllyBt[13].icon.color);
 		Game.Do("key Space");
 		Assert.Equal(0, PlayerController.instance.Money);
 		Assert.False(m.guide.activeSelf);
@@ -53,7 +53,7 @@ public class BattleTests
 		Game.Wait(0.1f);
 		Assert.Equal(2 + 1, m.listAlly.Count);
 		Assert.Equal("x2", m.listAllyBt[0].totalTxt.text);
-		Assert.Equal("$100", m.listAllyBt[0].costTxt.text);
+		Assert.Equal("$50", m.listAllyBt[0].costTxt.text);
 
 		Game.Wait(4);
 		Assert.Equal(2 + 2, m.listAlly.Count);
@@ -87,7 +87,7 @@ public class BattleTests
 	public void TurretsFireASpreadOfThreeAtTheNearestEnemyInRange()
 	{
 		Game.Battle();
-		Game.Spawn<EnemySoldier5>(4.5f);
+		Game.Spawn<EnemySoldier5>(3.5f);
 		Game.Wait(0.6f);
 		BulletFlyPlayer[] shots = Game.All<BulletFlyPlayer>().Where(b => b.name == "BulletTurretAlly").ToArray();
 		Assert.Equal(3, shots.Length);
@@ -180,8 +180,8 @@ public class BattleTests
 		Assert.Single(m.FindNearestEnemies(at, 3));
 		Assert.Equal(2, m.FindNearestEnemies(at, 3, true).Count);
 
-		AllySoldier ally = Game.Spawn<AllySoldier1>(0.5f);
-		Vector3 beside = new Vector3(0.8f, -1, 0);
+		AllySoldier ally = Game.Spawn<AllySoldier1>(-0.5f);
+		Vector3 beside = new Vector3(-0.2f, -1, 0);
 		Assert.Same(PlayerController.instance.gameObject, m.FindNearestAlly(beside, 1));
 		Assert.Equal(new[] { PlayerController.instance.gameObject, ally.gameObject }, m.FindNearestAllies(beside, 1));
 		Assert.Same(ally.gameObject, m.FindNearestAlly(beside + Vector3.right * 0.5f, 1));

@@ -65,7 +65,7 @@ public class PlayerTests
 	{
 		Game.Battle();
 		Game.Do("key Alpha2");
-		EnemySoldier near = Game.Spawn<EnemySoldier5>(0.9f), far = Game.Spawn<EnemySoldier5>(2);
+		EnemySoldier near = Game.Spawn<EnemySoldier5>(-0.1f), far = Game.Spawn<EnemySoldier5>(1);
 		Game.Do("hold X");
 		Game.Wait(0.25f);
 		Assert.Equal(near.healthMax - 2, near.Health);
@@ -102,7 +102,7 @@ public class PlayerTests
 		Game.Do("hold LeftArrow");
 		Game.Wait(1);
 		Game.Do("release LeftArrow");
-		Assert.Equal(-3, player.transform.position.x, 1);
+		Assert.Equal(-4, player.transform.position.x, 1);
 		Assert.Equal(180, player.transform.eulerAngles.y, 1);
 		Game.Do("hold RightArrow", "wait 0.5", "release RightArrow");
 		Assert.Equal(0, player.transform.eulerAngles.y, 1);
@@ -124,7 +124,7 @@ public class PlayerTests
 		player.GetDamage(100);
 		Weapon sting = Weapon(PlayerWeapon.TYPE.STING_GUN).GetComponent<Weapon>();
 		sting.armor = 0;
-		Game.Spawn<EnemySoldier1>(0.3f).Drop(100);
+		Game.Spawn<EnemySoldier1>(-0.7f).Drop(100);
 		Item loot = Game.All<Item>().Single();
 		loot.type = Item.TYPE.HEALTH;
 		Game.Wait(0.1f);
@@ -132,7 +132,7 @@ public class PlayerTests
 		Assert.False(loot.gameObject.activeSelf);
 		Assert.Equal(0, sting.armor);
 
-		Game.Spawn<EnemySoldier1>(0.3f).Drop(100);
+		Game.Spawn<EnemySoldier1>(-0.7f).Drop(100);
 		loot = Game.All<Item>().Single();
 		loot.type = Item.TYPE.ARMOR;
 		Game.Wait(0.1f);

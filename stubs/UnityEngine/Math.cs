@@ -152,6 +152,6 @@ namespace UnityEngine
 		public static void InitState(int seed) { random = new System.Random(seed); }
 		// The int form leaves out max; the float form may return max.
 		public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
+		public static float Range(float min, float max) { return min + (float)(random.Next(int.MaxValue) / (double)(int.MaxValue - 1)) * (max - min); }
 	}
 }
