@@ -230,11 +230,12 @@ public static class Scenes
 		Shot<TurletBulletEnemy>(bulletPool, "BulletTurretEnemy", 11, 6, 10, "");
 		Shot<TurletBulletEnemy>(bulletPool, "BulletSmallRocket", 11, 5, 8, "Hit");
 		Shot<BulletFlyPlayer>(bulletPool, "BulletTurretAlly", 9, 6, 4, "");
-		Shot<BulletFlyPlayer>(bulletPool, "BulletSmallRocketAlly", 9, 5, 5, "Hit");
+		// The small rocket flies by its body's speed, as its own Update only spins it.
+		Shot<AllyRocket01>(bulletPool, "BulletSmallRocketAlly", 9, 0, 5, "Hit").GetComponent<Rigidbody2D>().velocity = Vector2.right * 5;
 		Shot<BulletFlyPlayer>(bulletPool, "laser_bullet", 9, 10, 2, "");
 		Shot<PistolBullet>(bulletPool, "pistol_bullet", 9, 8, 1, "");
 		Shot<Ally02Rocket>(bulletPool, "BulletAllyChopper02", 9, 0, 10, "Hit");
-		Shot<AllyRocket01>(bulletPool, "BulletAllyChopper01", 9, 0, 10, "Hit").GetComponent<Rigidbody2D>().gravityScale = 1;
+		Shot<Ally02Rocket>(bulletPool, "BulletAllyChopper01", 9, 0, 10, "Hit").GetComponent<Rigidbody2D>().gravityScale = 1;
 		Shot<Enemy02Rockey>(bulletPool, "BulletEnemyChopper02", 11, 0, 10, "Hit");
 		BulletAllyPlane1 allyBomb = Shot<BulletAllyPlane1>(bulletPool, "BulletAllyPlane01", 9, 0, 15, "Explosion");
 		allyBomb.rigid = allyBomb.GetComponent<Rigidbody2D>();

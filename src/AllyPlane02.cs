@@ -16,16 +16,17 @@ public class AllyPlane02 : AllyChopper
 	IEnumerator Fire()
 	{
 		Transform aBull = PathologicalGames.PoolManager.Pools["Bullet"].Spawn("BulletAllyChopper01", transform.position, Quaternion.identity);
-		// Zero rigidbody velocity: the rocket drops from the plane.
-		aBull.GetComponent<AllyRocket01>().Init(Vector2.zero);
+		// Zero rigidbody velocity. Bullet.Update still moves it along its right axis by the
+		// prefab's velocity field.
+		aBull.GetComponent<Ally02Rocket>().Init(Vector2.zero);
 		yield return new WaitForSeconds(0.2f);
 
 		aBull = PathologicalGames.PoolManager.Pools["Bullet"].Spawn("BulletAllyChopper01", transform.position, Quaternion.identity);
-		aBull.GetComponent<AllyRocket01>().Init(Vector2.zero);
+		aBull.GetComponent<Ally02Rocket>().Init(Vector2.zero);
 		yield return new WaitForSeconds(0.2f);
 		
 		aBull = PathologicalGames.PoolManager.Pools["Bullet"].Spawn("BulletAllyChopper01", transform.position, Quaternion.identity);
-		aBull.GetComponent<AllyRocket01>().Init(Vector2.zero);
+		aBull.GetComponent<Ally02Rocket>().Init(Vector2.zero);
 		yield return new WaitForSeconds(0.2f);
 	}
 

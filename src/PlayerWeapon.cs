@@ -45,7 +45,7 @@ public class PlayerWeapon : MonoBehaviour {
 		if (Input.GetKeyDown(KeyCode.Alpha3)) SwitchSlot(2);
 	}
 
-	public void SwitchSlot (int slot) {
+	void SwitchSlot (int slot) {
 		foreach (Weapon weapon in GetComponentsInChildren<Weapon>(true)) {
 			weapon.gameObject.SetActive(weapon == slots[slot]);
 		}
