@@ -237,12 +237,13 @@ public static class Scenes
 		Shot<Ally02Rocket>(bulletPool, "BulletAllyChopper02", 9, 0, 10, "Hit");
 		Shot<Ally02Rocket>(bulletPool, "BulletAllyChopper01", 9, 0, 10, "Hit").GetComponent<Rigidbody2D>().gravityScale = 1;
 		Shot<Enemy02Rockey>(bulletPool, "BulletEnemyChopper02", 11, 0, 10, "Hit");
-		BulletAllyPlane1 allyBomb = Shot<BulletAllyPlane1>(bulletPool, "BulletAllyPlane01", 9, 0, 15, "Explosion");
-		allyBomb.rigid = allyBomb.GetComponent<Rigidbody2D>();
-		allyBomb.rigid.gravityScale = 1;
-		BulletEnemyPlane1 enemyBomb = Shot<BulletEnemyPlane1>(bulletPool, "BulletEnemyPlane01", 11, 0, 15, "Explosion");
-		enemyBomb.rigid = enemyBomb.GetComponent<Rigidbody2D>();
-		enemyBomb.rigid.gravityScale = 1;
+		foreach (Bullet bomb in new Bullet[] { Shot<BulletAllyPlane1>(bulletPool, "BulletAllyPlane01", 9, 0, 15, "Explosion"),
+			Shot<BulletEnemyPlane1>(bulletPool, "BulletEnemyPlane01", 11, 0, 15, "Explosion") })
+		{
+			Rigidbody2D body = bomb.GetComponent<Rigidbody2D>();
+			body.gravityScale = 1;
+			Fields(bomb, ("rigid", body));
+		}
 
 		GameObject loot = Prefab(bulletPool, "health", 13, 0.3f);
 		loot.GetComponent<Rigidbody2D>().gravityScale = 0.3f;
@@ -250,8 +251,9 @@ public static class Scenes
 		foreach (string effect in new[] { "Explosion", "Hit" })
 		{
 			GameObject blast = Prefab(effectPool, effect, 0, 0);
-			blast.AddComponent<Explode>().anim = blast.AddComponent<Animator>();
-			blast.GetComponent<Explode>().anim.AddState("idle", 0.5f);
+			Animator anim = blast.AddComponent<Animator>();
+			anim.AddState("idle", 0.5f);
+			blast.AddComponent<Explode>().anim = anim;
 		}
 
 		PlayerController player = Player(ui);
@@ -318,16 +320,22 @@ public static class Scenes
 		data.height = 0.8f;
 		// Allies are turned 180 degrees about Y, so a point behind them in local space is ahead in the world.
 		Transform shootPoint = Make("shootPoint", go.transform, -0.4f, 0.2f).transform;
-		foreach (string field in new[] { "range", "fireRate", "v", "moneyBonus", "shootPoint", "shootPointRocket" })
+		bool fly = typeof(AllyChopper).IsAssignableFrom(unit.type) || typeof(EnemyChopper).IsAssignableFrom(unit.type);
+		Fields(data, ("range", unit.range), ("fireRate", unit.rate), ("v", unit.speed), ("canFly", fly), ("moneyBonus", unit.money),
+			("shootPoint", shootPoint), ("shootPointRocket", shootPoint));
+	}
+
+	/// <summary>
+	/// Sets those of the named public fields that the script's class has: the unit and turret
+	/// classes share no base class for them.
+	/// </summary>
+	static void Fields(object script, params (string name, object value)[] values)
+	{
+		foreach (var field in values)
 		{
-			var info = unit.type.GetField(field);
-			if (info == null) continue;
-			object value = field == "range" ? unit.range : field == "fireRate" ? unit.rate : field == "v" ? unit.speed
-				: field == "moneyBonus" ? unit.money : (object)shootPoint;
-			info.SetValue(data, value);
+			var info = script.GetType().GetField(field.name);
+			if (info != null) info.SetValue(script, field.value);
 		}
-		var canFly = unit.type.GetField("canFly");
-		canFly.SetValue(data, typeof(AllyChopper).IsAssignableFrom(unit.type) || typeof(EnemyChopper).IsAssignableFrom(unit.type));
 	}
 
 	static GameObject Panel(string name, Transform ui, GameManager manager)
@@ -349,12 +357,7 @@ public static class Scenes
 		turret.healthMax = health;
 		turret.height = 1.2f;
 		Transform gun = Make("gun", go.transform, 0, 0.4f).transform;
-		Transform shootPoint = Make("shootPoint", gun, 0.5f, 0).transform;
-		typeof(T).GetField("gun").SetValue(turret, gun);
-		typeof(T).GetField("shootPoint").SetValue(turret, shootPoint);
-		typeof(T).GetField("dieSpr").SetValue(turret, Art("wreck"));
-		typeof(T).GetField("range").SetValue(turret, 6f);
-		typeof(T).GetField("fireRate").SetValue(turret, rate);
+		Fields(turret, ("gun", gun), ("shootPoint", Make("shootPoint", gun, 0.5f, 0).transform), ("dieSpr", Art("wreck")), ("range", 6f), ("fireRate", rate));
 	}
 
 	static PlayerController Player(Transform ui)

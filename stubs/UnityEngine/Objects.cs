@@ -22,7 +22,6 @@ namespace UnityEngine
 			return aNull || bNull ? aNull && bNull : ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public static implicit operator bool(Object o) { return o != null; }
 
 		public static void Destroy(Object obj)
 		{
@@ -140,13 +139,6 @@ namespace UnityEngine
 			if (includeInactive || activeInHierarchy) list.AddRange(GetComponents<T>());
 			foreach (Transform child in transform.children) list.AddRange(child.gameObject.GetComponentsInChildren<T>(includeInactive));
 			return list.ToArray();
-		}
-
-		/// <summary>The first active object of that name.</summary>
-		public static GameObject Find(string name)
-		{
-			foreach (GameObject go in Engine.objects) if (go.name == name && go.activeInHierarchy) return go;
-			return null;
 		}
 
 		/// <summary>Calls the named method on every component that has it, with the argument when it takes one.</summary>
