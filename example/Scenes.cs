@@ -33,11 +33,11 @@ public static class Scenes
 		{ PlayerWeapon.TYPE.C25_MARRUGO, (100, 80, 0.5f, 3000, 2) },
 	};
 
-	// Unit prefabs of the "Enemy" pool: class, health, range, fire rate, speed, money bonus (enemies)
-	// or cost (allies), and the attack clip's events.
+	// Unit prefabs of the "Enemy" pool, one for each class that attacks (the bases AllySoldier,
+	// AllyChopper, EnemySoldier and EnemyChopper have none): class, health, range, fire rate, speed,
+	// money bonus (enemies) or cost (allies), and the attack clip's events.
 	static readonly (Type type, float health, float range, float rate, float speed, int money, string[] events)[] enemies =
 	{
-		(typeof(EnemySoldier), 20, 1, 1, 0.8f, 15, new string[0]),
 		(typeof(EnemySoldier1), 20, 3, 1, 0.8f, 20, new[] { "OnAttack" }),
 		(typeof(EnemySoldier2), 25, 3, 1.2f, 0.8f, 25, new string[0]),
 		(typeof(EnemySoldier3), 25, 3.5f, 1.2f, 0.8f, 25, new[] { "OnAttack" }),
@@ -48,14 +48,12 @@ public static class Scenes
 		(typeof(EnemyHumvee), 80, 4.5f, 1.5f, 0.8f, 60, new string[0]),
 		(typeof(EnemySmallTank), 120, 5, 2, 0.6f, 80, new[] { "OnAttack" }),
 		(typeof(BossTank), 300, 5.5f, 2.5f, 0.5f, 200, new[] { "OnAttack", "OnAttackRocket" }),
-		(typeof(EnemyChopper), 50, 6, 2.5f, 1, 50, new string[0]),
 		(typeof(EnemyChopper02), 60, 6, 2.5f, 1, 70, new string[0]),
 		(typeof(EnemyPlane01), 50, 0, 3, 1.5f, 60, new string[0]),
 	};
 
 	static readonly (Type type, float health, float range, float rate, float speed, int money, string[] events)[] allies =
 	{
-		(typeof(AllySoldier), 30, 3, 1, 1, 50, new string[0]),
 		(typeof(AllySoldier1), 30, 3, 1, 1, 100, new[] { "OnAttack" }),
 		(typeof(AllySoldier2), 30, 3, 1.2f, 1, 150, new string[0]),
 		(typeof(AllySoldier4), 40, 4, 1.5f, 1, 250, new[] { "OnAttack" }),
@@ -64,7 +62,6 @@ public static class Scenes
 		(typeof(AllyHumvee), 100, 4.5f, 1.5f, 1, 500, new string[0]),
 		(typeof(Ally8by8), 100, 5, 2, 0.8f, 600, new[] { "OnAttack" }),
 		(typeof(AllySmallTank), 150, 5, 2, 0.7f, 700, new[] { "OnAttack" }),
-		(typeof(AllyChopper), 60, 6, 2.5f, 1.5f, 750, new string[0]),
 		(typeof(AllyChopper2), 80, 6, 2.5f, 1.5f, 800, new string[0]),
 		(typeof(AllyLargeTank), 250, 5.5f, 2.5f, 0.6f, 900, new[] { "OnAttackRocket" }),
 		(typeof(AllyPlane1), 60, 0, 2, 2, 1000, new string[0]),
@@ -225,7 +222,7 @@ public static class Scenes
 		foreach (var point in new[] { (14f, 300f), (19f, 300f) }) Turret<Turret>("Turret", point.Item1, point.Item2, 12, "Enemy", 1.5f);
 		foreach (var point in new[] { (-3.5f, 400f), (-2f, 400f) }) Turret<TurretAlly>("TurretAlly", point.Item1, point.Item2, 10, "Ally", 0.5f);
 
-		Shot<BulletAllySoldier>(bulletPool, "BulletAllySoldier1", 9, 8, 2, "");
+		Shot<BulletFlyPlayer>(bulletPool, "BulletAllySoldier1", 9, 8, 2, "");
 		Shot<TurletBulletEnemy>(bulletPool, "BulletEnemySoldier1", 11, 6, 3, "");
 		Shot<TurletBulletEnemy>(bulletPool, "BulletTurretEnemy", 11, 6, 10, "");
 		Shot<TurletBulletEnemy>(bulletPool, "BulletSmallRocket", 11, 5, 8, "Hit");

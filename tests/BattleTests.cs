@@ -43,8 +43,8 @@ public class BattleTests
 	{
 		GameManager m = Game.Battle();
 		Assert.True(m.guide.activeSelf);
-		Assert.Equal(Color.white, m.listAllyBt[12].icon.color);
-		Assert.Equal(Color.black, m.listAllyBt[13].icon.color);
+		Assert.Equal(Color.white, m.listAllyBt[10].icon.color);
+		Assert.Equal(Color.black, m.listAllyBt[11].icon.color);
 		Game.Do("key Space");
 		Assert.Equal(0, PlayerController.instance.Money);
 		Assert.False(m.guide.activeSelf);
@@ -53,7 +53,7 @@ public class BattleTests
 		Game.Wait(0.1f);
 		Assert.Equal(2 + 1, m.listAlly.Count);
 		Assert.Equal("x2", m.listAllyBt[0].totalTxt.text);
-		Assert.Equal("$50", m.listAllyBt[0].costTxt.text);
+		Assert.Equal("$100", m.listAllyBt[0].costTxt.text);
 
 		Game.Wait(4);
 		Assert.Equal(2 + 2, m.listAlly.Count);
@@ -66,12 +66,12 @@ public class BattleTests
 	public void AlliesMarchRightAttackEnemiesAheadAndDie()
 	{
 		GameManager m = Game.Battle();
-		AllyHumvee ally = Game.Spawn<AllyHumvee>(4);
+		AllySoldier1 ally = Game.Spawn<AllySoldier1>(4);
 		Game.Wait(0.5f);
 		Assert.Equal(AllySoldier.STATE.MOVE, ally.State);
 		Assert.True(ally.transform.position.x > 4);
 
-		EnemySoldier enemy = Game.Spawn<EnemySmallTank>(8);
+		EnemySoldier enemy = Game.Spawn<EnemySmallTank>(7.5f);
 		Game.Wait(0.1f);
 		Assert.Equal(AllySoldier.STATE.ATTACK, ally.State);
 		Game.Wait(1.6f);
