@@ -315,9 +315,10 @@ public static class Scenes
 		CharacterData data = (CharacterData)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(unit.type).Invoke(go, null);
 		data.healthMax = unit.health;
 		data.height = 0.8f;
-		// Allies are turned 180 degrees about Y, so a point behind them in local space is ahead in the world.
-		Transform shootPoint = Make("shootPoint", go.transform, -0.4f, 0.2f).transform;
 		bool fly = typeof(AllyChopper).IsAssignableFrom(unit.type) || typeof(EnemyChopper).IsAssignableFrom(unit.type);
+		// Allies are turned 180 degrees about Y, so a point behind them in local space is ahead in the world.
+		// Init raises a chopper 2 units: its shots leave at the ground units' height, where its targets are.
+		Transform shootPoint = Make("shootPoint", go.transform, -0.4f, fly ? -1.8f : 0.2f).transform;
 		Fields(data, ("range", unit.range), ("fireRate", unit.rate), ("v", unit.speed), ("canFly", fly), ("moneyBonus", unit.money),
 			("shootPoint", shootPoint), ("shootPointRocket", shootPoint));
 	}

@@ -110,18 +110,22 @@ public class EffectsTests
 	public void RocketsFlyTheirWayAndExplodeOnWhatTheyHit()
 	{
 		Game.Battle();
-		AllyChopper2 chopper = Game.Spawn<AllyChopper2>(3);
-		Game.Spawn<EnemySmallTank>(8);
+		AllyChopper2 chopper = Game.Spawn<AllyChopper2>(4.5f);
+		EnemySoldier tank = Game.Spawn<EnemySmallTank>(7.5f);
 		Game.Wait(0.4f);
 		Ally02Rocket rocket = Game.All<Ally02Rocket>().First();
 		Assert.Equal(4, rocket.GetComponent<Rigidbody2D>().velocity.x);
 		Assert.True(rocket.transform.position.x > chopper.transform.position.x);
 
-		EnemySoldier tank = Game.Spawn<EnemySmallTank>(chopper.transform.position.x + 1, 1);
-		Game.Wait(0.5f);
+		Game.Wait(1f);
 		Assert.True(tank.Health < tank.healthMax);
 		Explode hit = Game.All<Explode>().First(e => e.name == "Hit");
 		Assert.True(hit.anim.GetCurrentAnimatorStateInfo(0).IsName("idle"));
+
+		PlayerController player = PlayerController.instance;
+		Game.Spawn<EnemyChopper02>(player.transform.position.x + 5);
+		Game.Wait(2f);
+		Assert.True(player.Health < player.healthMax);
 	}
 
 	[Fact]
