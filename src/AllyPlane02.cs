@@ -42,12 +42,10 @@ public class AllyPlane02 : AllyChopper
 		if(State == STATE.DIE)
 		{
 			var nearestEnemy = GameManager.instance.FindNearestEnemy(transform.position, range);
-			if (Mathf.Abs(transform.position.x - nearestEnemy.transform.position.x) < 0.3f)
+			if (nearestEnemy != null && Mathf.Abs(transform.position.x - nearestEnemy.transform.position.x) < 0.3f)
 			{
-				State = STATE.ATTACK;
+				Attack();
 			}
-			else
-				State = STATE.MOVE;
 		}
 	}
 

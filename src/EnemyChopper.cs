@@ -64,9 +64,6 @@ public class EnemyChopper : EnemySoldier {
         base.OnDeath();
         // Init sets gravity to zero so the chopper hovers; restoring it makes the wreck fall.
         rigid.gravityScale = 1f;
-        Drop(60);
-        // Two separate drops are made, each of 60.
-        Drop(60);
     }
 
     public override void Init()

@@ -17,6 +17,7 @@ public class HealthBar : MonoBehaviour
         progress.width = (int)(150f * (aData.Health / healthMax));
         gameObject.SetActive(true);
         data.isShowHealth = true;
+        CancelInvoke("Deactive");
         Invoke("Deactive", 2f);
         height = pheight;
     }

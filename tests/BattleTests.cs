@@ -81,6 +81,13 @@ public class BattleTests
 		Assert.Equal(AllySoldier.STATE.DIE, ally.State);
 		Assert.DoesNotContain(ally.gameObject, m.listAlly);
 		Assert.Equal(14, ally.gameObject.layer);
+
+		AllyPlane02 plane = Game.Spawn<AllyPlane02>(enemy.transform.position.x);
+		plane.GetDamage(1000);
+		Game.Wait(0.5f);
+		Assert.Equal(AllySoldier.STATE.DIE, plane.State);
+		Assert.Equal(3, Game.All<Ally02Rocket>().Length);
+		Game.Spawn<AllyPlane02>(-40).GetDamage(1000);
 	}
 
 	[Fact]

@@ -65,6 +65,13 @@ public class EffectsTests
 		Assert.InRange(loot.GetComponent<SpriteRenderer>().color.a, 0.4f, 0.6f);
 		Game.Wait(4.5f);
 		Assert.False(loot.gameObject.activeSelf);
+
+		for (int i = 0; i < 10; i++)
+		{
+			Game.Spawn<EnemyChopper02>(10).GetDamage(1000);
+			Game.Spawn<EnemyPlane01>(10).GetDamage(1000);
+		}
+		Assert.InRange(Game.All<Item>().Length, 1, 40);
 	}
 
 	[Fact]
