@@ -7,7 +7,7 @@ public class AllyPlane1 : AllyChopper
 	{
 		base.Attack ();
 
-		Transform aBull = PathologicalGames.PoolManager.Pools["Bullet"].Spawn("BulletAllyPlane01", transform.position, Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["Bullet"].Spawn("BulletAllyPlane01", transform.position, Quaternion.identity);
 		if(GameManager.instance.IsViewed(transform)) SoundManager.PlaySound("missile");
 
 	}

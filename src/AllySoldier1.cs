@@ -8,7 +8,7 @@ public class AllySoldier1 : AllySoldier {
 	/// </summary>
 	public void OnAttack()
 	{
-		Transform aBull = PathologicalGames.PoolManager.Pools["Bullet"].Spawn("BulletAllySoldier1", shootPoint.position, Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["Bullet"].Spawn("BulletAllySoldier1", shootPoint.position, Quaternion.identity);
 		if(GameManager.instance.IsViewed(transform)) SoundManager.PlaySound("pistol");
 	}
 }

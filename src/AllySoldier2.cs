@@ -23,17 +23,17 @@ public class AllySoldier2 : AllySoldier {
 	/// </summary>
 	IEnumerator OnAttack()
 	{
-		Transform aBull = PathologicalGames.PoolManager.Pools["Bullet"].Spawn("BulletAllySoldier1", shootPoint.position, Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["Bullet"].Spawn("BulletAllySoldier1", shootPoint.position, Quaternion.identity);
 		if(GameManager.instance.IsViewed(transform)) SoundManager.PlaySound("pistol");
 		
 		yield return new WaitForSeconds(0.1f);
 		
-		aBull = PathologicalGames.PoolManager.Pools["Bullet"].Spawn("BulletAllySoldier1", shootPoint.position, Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["Bullet"].Spawn("BulletAllySoldier1", shootPoint.position, Quaternion.identity);
 		if(GameManager.instance.IsViewed(transform)) SoundManager.PlaySound("pistol");
 		
 		yield return new WaitForSeconds(0.1f);
 		
-		aBull = PathologicalGames.PoolManager.Pools["Bullet"].Spawn("BulletAllySoldier1", shootPoint.position, Quaternion.identity);
+		PathologicalGames.PoolManager.Pools["Bullet"].Spawn("BulletAllySoldier1", shootPoint.position, Quaternion.identity);
 		if(GameManager.instance.IsViewed(transform)) SoundManager.PlaySound("pistol");
 	}
 }

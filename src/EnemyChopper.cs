@@ -8,12 +8,10 @@ public class EnemyChopper : EnemySoldier {
     public override void DoUpdate () {
         if (State==STATE.DIE) return;
         List<GameObject>  aliens = GameManager.instance.FindNearestAllies(transform.position, range, false);
-        bool attacked = false;
         for (int i = 0; i < aliens.Count; i++) {
             // Only an ally more than 2 units to the left, at lower x, triggers an attack.
             if (aliens[i].transform.position.x<transform.position.x-2f) {
                 State = STATE.ATTACK;
-                attacked=true;
                 // Returning here keeps ATTACK and skips the engine sound below.
                 return;
             }

@@ -5,7 +5,7 @@ public class EnemyPlane01 : EnemyChopper {
 	public override void Attack ()
 	{
 		base.Attack ();
-		Transform aBull = PoolManager.Pools["Bullet"].Spawn("BulletEnemyPlane01", this.transform.position, Quaternion.identity);
+		PoolManager.Pools["Bullet"].Spawn("BulletEnemyPlane01", this.transform.position, Quaternion.identity);
 		if(GameManager.instance.IsViewed(this.transform)){
 			SoundManager.PlaySound("missile");
 		}

@@ -70,14 +70,12 @@ public class EnemySoldier : CharacterData {
         if (State != STATE.DIE)
         {
             List<GameObject> listPlayer = GameManager.instance.FindNearestAllies(transform.position, range);
-            bool attack = false;
             for (int i = 0; i < listPlayer.Count; i++)
             {
                 // Only allies at a lower x, the side the enemy walks toward, trigger an attack.
                 if (listPlayer[i].transform.position.x < transform.position.x)
                 {
                     State = STATE.ATTACK;
-                    attack = true;
                     return;
                 }
             }

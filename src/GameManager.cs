@@ -166,7 +166,7 @@ public class GameManager : MonoBehaviour
         // The player is returned whenever in range, even if an ally is closer.
         if (Vector3.Distance(PlayerController.instance.transform.position, pos) < range)
         {
-            return PlayerController.instance.gameObject; ;
+            return PlayerController.instance.gameObject;
         }
         float nearestRange = range;
         GameObject ret = null;
@@ -217,7 +217,7 @@ public class GameManager : MonoBehaviour
         List<GameObject> ret = new List<GameObject>();
         if (Vector3.Distance(PlayerController.instance.transform.position, pos) < range)
         {
-            ret.Add(PlayerController.instance.gameObject); ;
+            ret.Add(PlayerController.instance.gameObject);
         }
         for (int i = 0; i < listAlly.Count; i++)
         {
@@ -278,8 +278,7 @@ public class GameManager : MonoBehaviour
         for (int i = 0; i < listAllyBt.Length; i++)
         {
             // Only the largest value returned by Bought is taken from the money.
-            int temp = listAllyBt[i].Bought(i * 4);
-            max = Mathf.Max(max, temp);
+            max = Mathf.Max(max, listAllyBt[i].Bought(i * 4));
         }
         PlayerController.instance.Money -= max;
         if(guide != null && guide.activeInHierarchy)

@@ -46,8 +46,7 @@ public class HealthBar : MonoBehaviour
         }
         else
         {
-            int temp = (int)(150f * (data.Health / healthMax));
-            progress.width = temp;
+            progress.width = (int)(150f * (data.Health / healthMax));
         }
     }
 }
