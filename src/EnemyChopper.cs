@@ -7,10 +7,10 @@ public class EnemyChopper : EnemySoldier {
 
     public override void DoUpdate () {
         if (State==STATE.DIE) return;
-        List<GameObject>  aliens = GameManager.instance.FindNearestAllies(transform.position, range, false);
-        for (int i = 0; i < aliens.Count; i++) {
+        List<GameObject> listAllies = GameManager.instance.FindNearestAllies(transform.position, range, false);
+        for (int i = 0; i < listAllies.Count; i++) {
             // Only an ally more than 2 units to the left, at lower x, triggers an attack.
-            if (aliens[i].transform.position.x<transform.position.x-2f) {
+            if (listAllies[i].transform.position.x<transform.position.x-2f) {
                 State = STATE.ATTACK;
                 // Returning here keeps ATTACK and skips the engine sound below.
                 return;

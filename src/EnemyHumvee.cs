@@ -15,9 +15,9 @@ public class EnemyHumvee : EnemySoldier {
 		}
 	}
 	public void OnAttack(){
-		Transform a = PoolManager.Pools["Bullet"].Spawn("BulletSmallRocket", shootPoint.position, Quaternion.identity);
+		Transform aBull = PoolManager.Pools["Bullet"].Spawn("BulletSmallRocket", shootPoint.position, Quaternion.identity);
 		// A 180 degree turn about z flips the rocket's heading.
-		a.eulerAngles = Vector3.forward * 180;
+		aBull.eulerAngles = Vector3.forward * 180;
 		if(GameManager.instance.IsViewed(this.transform)){
 			SoundManager.PlaySound("missile");
 		}

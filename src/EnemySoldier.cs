@@ -167,8 +167,8 @@ public class EnemySoldier : CharacterData {
         float rand = Random.Range(0, 100);
         if (rand <= percent)
         {
-            Transform bullet = PoolManager.Pools["Bullet"].Spawn("health", transform.position + Vector3.up * 0.5f, Quaternion.identity);
-            bullet.GetComponent<Item>().Init();
+            Transform item = PoolManager.Pools["Bullet"].Spawn("health", transform.position + Vector3.up * 0.5f, Quaternion.identity);
+            item.GetComponent<Item>().Init();
         }
     }
 }

@@ -9,7 +9,7 @@ public class HealthBar : MonoBehaviour
     /// <summary>
     /// Shows the bar for 2 seconds, after which Deactive returns it to the pool.
     /// </summary>
-    public void Init(CharacterData aData, float pHealthMax, float pheight)
+    public void Init(CharacterData aData, float pHealthMax, float pHeight)
     {
         data = aData;
         healthMax = pHealthMax;
@@ -19,7 +19,7 @@ public class HealthBar : MonoBehaviour
         data.isShowHealth = true;
         CancelInvoke("Deactive");
         Invoke("Deactive", 2f);
-        height = pheight;
+        height = pHeight;
     }
     public void Deactive()
     {
@@ -37,8 +37,8 @@ public class HealthBar : MonoBehaviour
     {
         // Projects the point above the character to the screen with the game camera, then into UI
         // space with the UI camera.
-        Vector3 worldPos = HealthBarPool.instance.gameCam.WorldToScreenPoint(data.transform.position + Vector3.up * height);
-        Vector3 pos = HealthBarPool.instance.uiCam.ScreenToWorldPoint(worldPos);
+        Vector3 screenPos = HealthBarPool.instance.gameCam.WorldToScreenPoint(data.transform.position + Vector3.up * height);
+        Vector3 pos = HealthBarPool.instance.uiCam.ScreenToWorldPoint(screenPos);
         transform.position = pos;
         if(data.Health<=0)
         {

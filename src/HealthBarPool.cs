@@ -21,10 +21,10 @@ public class HealthBarPool : MonoBehaviour {
     {
         if (listPool.Count > 0)
         {
-            HealthBar temp = listPool[0];
-            temp.Init(data, max, height);
+            HealthBar bar = listPool[0];
+            bar.Init(data, max, height);
             listPool.RemoveAt(0);
-            return temp;
+            return bar;
         }
         else
         {

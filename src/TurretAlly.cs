@@ -48,21 +48,21 @@ public class TurretAlly : CharacterData {
 	}
 
 	public void Fire(){
-		GameObject nearsetEnemy = GameManager.instance.FindNearestEnemy(transform.position, range, true);
-		if(nearsetEnemy != null){
+		GameObject nearestEnemy = GameManager.instance.FindNearestEnemy(transform.position, range, true);
+		if(nearestEnemy != null){
 			Vector3 dir;
 			float angle;
 			// An enemy on the left gets a gun yawed 180 degrees, so the tilt is 180 - angle. An
 			// enemy up-left at 135 degrees gives a 45 degree tilt.
-			if(nearsetEnemy.transform.position.x < transform.position.x){
+			if(nearestEnemy.transform.position.x < transform.position.x){
 				// Aims 0.2 units above the enemy's position.
-				dir = nearsetEnemy.transform.position - gun.position + (Vector3.up * 0.2f);
+				dir = nearestEnemy.transform.position - gun.position + (Vector3.up * 0.2f);
 				angle = Mathf.Atan2 (dir.y, dir.x) * Mathf.Rad2Deg;
 				gun.localRotation = Quaternion.AngleAxis(180f - angle,Vector3.forward);
 				gun.localEulerAngles = new Vector3(gun.localEulerAngles.x, 180, gun.localEulerAngles.z);
 			}else{
 				gun.localEulerAngles = new Vector3(0, 0, 0);
-				dir = nearsetEnemy.transform.position - gun.position + (Vector3.up * 0.2f);
+				dir = nearestEnemy.transform.position - gun.position + (Vector3.up * 0.2f);
 				angle = Mathf.Atan2 (dir.y, dir.x) * Mathf.Rad2Deg;
 				gun.localRotation = Quaternion.AngleAxis(angle,Vector3.forward);
 			}
