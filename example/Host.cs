@@ -79,7 +79,8 @@ public static class Host
 			+ "\nshop: " + string.Join(", ", Scenes.items.Select(i => i.name + " " + i.state.text))
 			+ "\ndetail: " + string.Join(" | ", new[] { d.name, d.detail, d.damage, d.ammo, d.rate }.Select(l => l.text))
 			+ " | button " + (d.button.gameObject.activeSelf ? d.buttonTxt.text : "hidden")
-			+ "\nslots: " + PlayerPrefs.GetInt("slot1", 21) + " " + PlayerPrefs.GetInt("slot2", 0) + " " + PlayerPrefs.GetInt("slot3", 2);
+			+ "\nslots: " + PlayerPrefs.GetInt("slot1", (int)PlayerWeapon.TYPE.MACHINE_GUN)
+			+ " " + PlayerPrefs.GetInt("slot2", (int)PlayerWeapon.TYPE.KNIFE) + " " + PlayerPrefs.GetInt("slot3", (int)PlayerWeapon.TYPE.STING_GUN);
 	}
 
 	static string Battle()

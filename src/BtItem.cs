@@ -33,7 +33,8 @@ public class BtItem : MonoBehaviour
 		if(type == PlayerWeapon.TYPE.MACHINE_GUN || type == PlayerWeapon.TYPE.KNIFE || type == PlayerWeapon.TYPE.STING_GUN) isBought = true;
 
 		// Defaults apply when no slot is saved. itemIndex picks the slot and must be 0 to 2.
-		var itemEquipped = new int[]{PlayerPrefs.GetInt("slot1",21),PlayerPrefs.GetInt("slot2",0),PlayerPrefs.GetInt("slot3",2)};
+		var itemEquipped = new int[]{PlayerPrefs.GetInt("slot1",(int)PlayerWeapon.TYPE.MACHINE_GUN),
+			PlayerPrefs.GetInt("slot2",(int)PlayerWeapon.TYPE.KNIFE),PlayerPrefs.GetInt("slot3",(int)PlayerWeapon.TYPE.STING_GUN)};
 		if (isBought) {
 			if (type == (PlayerWeapon.TYPE)itemEquipped[itemIndex]) {
 				isEnquipped = true;

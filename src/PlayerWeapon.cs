@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class PlayerWeapon : MonoBehaviour {
 	/// <summary>
-	/// Saved by value in the shop's slots, so KNIFE, STING_GUN and MACHINE_GUN keep the shop's
-	/// defaults 0, 2 and 21.
+	/// Saved by value in the shop's slots, so each keeps its value; KNIFE, STING_GUN and MACHINE_GUN
+	/// are the shop's defaults.
 	/// </summary>
 	public enum TYPE {
 		KNIFE = 0,
@@ -31,7 +31,8 @@ public class PlayerWeapon : MonoBehaviour {
 	}
 
 	void Start () {
-		var equipped = new int[]{PlayerPrefs.GetInt("slot1",21),PlayerPrefs.GetInt("slot2",0),PlayerPrefs.GetInt("slot3",2)};
+		var equipped = new int[]{PlayerPrefs.GetInt("slot1",(int)TYPE.MACHINE_GUN),PlayerPrefs.GetInt("slot2",(int)TYPE.KNIFE),
+			PlayerPrefs.GetInt("slot3",(int)TYPE.STING_GUN)};
 		slots = new Weapon[equipped.Length];
 		for (int i = 0; i < equipped.Length; i++) {
 			slots[i] = transform.Find(((TYPE)equipped[i]).ToString()).GetComponent<Weapon>();
