@@ -381,7 +381,7 @@ public static class Scenes
 			anim.AddState("fire", 0.3f, "idle");
 			Weapon weapon = type == PlayerWeapon.TYPE.ALXW30 ? w.AddComponent<LaserPistol>()
 				: type == PlayerWeapon.TYPE.FLAME_THROWER ? w.AddComponent<FlameThrower>()
-				: stats.Value.slot == 1 ? w.AddComponent<Knife>() : (Weapon)w.AddComponent<Pistol>();
+				: stats.Value.slot == 1 ? w.AddComponent<Knife>() : w.AddComponent<Pistol>();
 			if (weapon is Knife) anim.AddEvent("fire", 0.15f, "Damage");
 			weapon.damage = stats.Value.damage;
 			weapon.armorMax = weapon.armor = stats.Value.ammo;
